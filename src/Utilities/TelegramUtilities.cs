@@ -5,7 +5,8 @@ namespace Components.Utilities
 {
     public class TelegramUtilities
     {
-        private static string BASE_URL = "https://api.telegram.org";
+        // TELEGRAM_BASE_URL points the calls at another Bot API server, such as a local stand-in.
+        private static string BASE_URL = Environment.GetEnvironmentVariable("TELEGRAM_BASE_URL") ?? "https://api.telegram.org";
         private static TelegramUtilities _default;
         public static TelegramUtilities Default {
             get {
