@@ -45,7 +45,6 @@ namespace Components
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
                     g.FillRectangle(Brushes.White, 0, 0, Width - 1, Height - 1);
-                    bmp = new Bitmap(Width - 1, Height - 1, g);
                 }
 
                 br = new TextureBrush(bmp);
