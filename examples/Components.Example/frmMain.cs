@@ -69,6 +69,7 @@ namespace Components.Example
             });
             MainMenuStrip = menu;
             combo.BindingEnumData<Unit>();
+            MouseMoveFormEnable = true;
             Shown += (s, e) => shown = this;
         }
 
