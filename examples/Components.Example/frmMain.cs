@@ -73,13 +73,13 @@ namespace Components.Example
             Shown += (s, e) => shown = this;
         }
 
-        public static void SetTitle(String title)
+        public static new void SetTitle(String title)
         {
             if (shown != null)
                 shown.Text = title;
         }
 
-        public static void SetMessage(String message, bool isSuccess)
+        public static new void SetMessage(String message, bool isSuccess)
         {
             if (shown != null)
             {

@@ -23,9 +23,9 @@ namespace Components.Tests
 
             public HostForm() { Name = "frmMain"; }
 
-            public static void SetTitle(String title) { Title = title; }
+            public static new void SetTitle(String title) { Title = title; }
 
-            public static void SetMessage(String message, bool isSuccess) { Message = message; Success = isSuccess; }
+            public static new void SetMessage(String message, bool isSuccess) { Message = message; Success = isSuccess; }
         }
 
         private static Dictionary<string, string> StoredParameters()

@@ -129,7 +129,7 @@ namespace Components.Tests
 
         class PaintedPictureBox : CirclePictureBox
         {
-            public Bitmap Paint()
+            public Bitmap Render()
             {
                 var bmp = new Bitmap(Width, Height);
                 using (var g = Graphics.FromImage(bmp))
@@ -144,14 +144,14 @@ namespace Components.Tests
             var image = new Bitmap(10, 10);
             using (var g = Graphics.FromImage(image)) g.Clear(Color.Blue);
             var box = new PaintedPictureBox { Size = new Size(41, 41), Image = image, BorderColor = Color.Red };
-            using (var bmp = box.Paint())
+            using (var bmp = box.Render())
             {
                 Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(20, 20).ToArgb());
                 Assert.Equal(0, bmp.GetPixel(1, 1).A);
                 Assert.True(bmp.GetPixel(20, 0).R > 128 && bmp.GetPixel(20, 0).B < 128);
             }
             box.Image = null;
-            using (var bmp = box.Paint())
+            using (var bmp = box.Render())
                 Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(20, 20).ToArgb());
         }
 
