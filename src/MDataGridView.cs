@@ -8,9 +8,5 @@ namespace Components
     /// </summary>
     public class MDataGridView : DataGridView
     {
-        public MDataGridView()
-        {
-            DoubleBuffered = true;
-        }
     }
 }
