@@ -82,13 +82,9 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Workbooks
     {
-        private readonly List<Workbook> books = new List<Workbook>();
-
         public Workbook Add(object template)
         {
-            var book = new Workbook();
-            books.Add(book);
-            return book;
+            return new Workbook();
         }
     }
 
