@@ -72,10 +72,10 @@ namespace Components.Utilities
                         } else {
                             string numberString = ctrlTmp.Text;
                             if (ctrlTmp.Text.StartsWith("-")) {
-                                numberString = ctrlTmp.Text.Replace("-", "");
+                                numberString = ctrlTmp.Text.Substring(1);
                             }
                             if (ctrlTmp.Text.StartsWith("+")) {
-                                numberString = ctrlTmp.Text.Replace("+", "");
+                                numberString = ctrlTmp.Text.Substring(1);
                             }
                             boolResult = Regex.IsMatch(numberString, @"^\d+$");
                             if (!boolResult) {
@@ -102,7 +102,7 @@ namespace Components.Utilities
                             boolResult = false;
                             messageValidation = "Input is required";
                         } else {
-                            boolResult = Regex.IsMatch(ctrlTmp.Text, @"\d+(\.\d{1,2})?");
+                            boolResult = Regex.IsMatch(ctrlTmp.Text, @"^\d+(\.\d{1,2})?$");
                             if (!boolResult) {
                                 messageValidation = "Number Only";
                             }
@@ -113,7 +113,7 @@ namespace Components.Utilities
                         if (ctrlTmp.Text.Trim() == "") {
                             boolResult = false;
                             messageValidation = "Input is required";
-                        } else if (ctrlTmp.Text.Length >= ctrlTmp.MaximumLength) {
+                        } else if (ctrlTmp.Text.Length > ctrlTmp.MaximumLength) {
                             messageValidation = "Length of text must not exceed " + ctrlTmp.MaximumLength;
                             boolResult = false;
                         } else {

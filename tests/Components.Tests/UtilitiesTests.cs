@@ -46,10 +46,11 @@ namespace Components.Tests
 
         [Theory]
         [InlineData(ValidationType.InputRequired, 0, " ", "x", "Input is required")]
-        [InlineData(ValidationType.NumberOnly, 0, "12a", "-12", "Number Only")]
+        [InlineData(ValidationType.NumberOnly, 0, "-5-5", "-45", "Number Only")]
+        [InlineData(ValidationType.NumberOnly, 0, "+5+5", "+7", "Number Only")]
         [InlineData(ValidationType.LimitedLength, 3, "ab", "abc", "Length of text must be 3")]
-        [InlineData(ValidationType.Currency, 0, "abc", "1.50", "Number Only")]
-        [InlineData(ValidationType.MaximumLength, 3, "abc", "ab", "Length of text must not exceed 3")]
+        [InlineData(ValidationType.Currency, 0, "12abc", "12.50", "Number Only")]
+        [InlineData(ValidationType.MaximumLength, 5, "abcdef", "abcde", "Length of text must not exceed 5")]
         public void ValidationAppliesEachRuleWithItsMessage(ValidationType type, int length, string bad, string good, string message)
         {
             var form = new System.Windows.Forms.Form();
