@@ -15,7 +15,7 @@ namespace Components.Domains
         /// Null if the reply has no "result" field.
         /// </summary>
         [JsonProperty("result")]
-        public List<TelegramResponseMessage> Results {get;set;}
+        public List<TelegramResponseResult> Results {get;set;}
     }
 
     /// <summary>
@@ -73,5 +73,8 @@ namespace Components.Domains
     {
         [JsonProperty("update_id")]
         public long UpdateId { get; set; }
+
+        [JsonProperty("message")]
+        public TelegramResponseMessage Message { get; set; }
     }
 }

@@ -1,7 +1,9 @@
 // Stand-in for the Telegram Bot API, which these machines cannot reach. It serves the two calls
 // that Components.Utilities.TelegramUtilities makes, on a loopback address:
 //   /bot<token>/sendMessage?chat_id=..&text=..  records the message for that bot and answers it;
-//   /bot<token>/getUpdates                      answers the messages recorded for that bot, in order.
+//   /bot<token>/getUpdates                      answers the messages recorded for that bot, in order,
+//                                               each as an update {"update_id": n, "message": {...}},
+//                                               update ids increasing.
 // Start: mono TelegramBotApi.exe [port]   (default 8081), then TELEGRAM_BASE_URL=http://127.0.0.1:<port>
 using System;
 using System.Collections.Generic;
@@ -17,6 +19,7 @@ namespace TelegramBotApi
         private readonly HttpListener listener = new HttpListener();
         private readonly Dictionary<string, List<object>> messages = new Dictionary<string, List<object>>();
         private long nextMessageId = 1;
+        private long nextUpdateId = 1;
 
         public BotApiServer(int port)
         {
@@ -103,7 +106,7 @@ namespace TelegramBotApi
                 date = DateTimeOffset.UtcNow.ToUnixTimeSeconds(),
                 text = request.QueryString["text"] ?? ""
             };
-            messages[token].Add(message);
+            messages[token].Add(new { update_id = nextUpdateId++, message });
             return new { ok = true, result = message };
         }
     }

@@ -104,7 +104,10 @@ namespace Components.Tests
             Assert.Equal(123, first.Result.From.Id);
             var updates = TelegramUtilities.Default.getUpdates("123:abc");
             Assert.True(updates.IsSuccess);
-            Assert.Equal(new[] { "hello there", "second" }, updates.Results.Select(x => x.Text).ToArray());
+            Assert.Equal(new[] { "hello there", "second" }, updates.Results.Select(x => x.Message.Text).ToArray());
+            Assert.True(updates.Results[0].UpdateId < updates.Results[1].UpdateId);
+            Assert.Equal(first.Result.MessageId, updates.Results[0].Message.MessageId);
+            Assert.Equal(123, updates.Results[0].Message.From.Id);
         }
 
         [Fact]
