@@ -185,6 +185,17 @@ namespace Components
                 return Value.Date;
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            // The border pens are created by this control, so they are disposed here as well.
+            if (disposing)
+            {
+                BorderPen.Dispose();
+                BorderPenControl.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
     #endregion
 
@@ -343,7 +354,9 @@ namespace Components
             int index = IndexFromPoint(pt.Y, lbhWnd, ref offset);
             if (index == -1) return;
             string itemString = this.GetItemText(Items[index]).ToString();
-            int textWidth = Convert.ToInt32(this.CreateGraphics().MeasureString(itemString, this.Font).Width);
+            int textWidth;
+            using (System.Drawing.Graphics g = this.CreateGraphics())
+                textWidth = Convert.ToInt32(g.MeasureString(itemString, this.Font).Width);
 
             if (ShowAutoToolTipOnItem)
                 this.toolTip.Show(itemString, this, pt);

@@ -309,10 +309,10 @@ namespace Components
 
             Application.DoEvents();
             var frm = Application.OpenForms["frmMain"];
+            Application.Idle -= Application_Idle;
+            Application.Idle += Application_Idle;
             if (frm != null)
             {
-                Application.Idle -= Application_Idle;
-                Application.Idle += Application_Idle;
                 if (frm != null)
                 {
                     if (waitCursor)
@@ -343,9 +343,9 @@ namespace Components
         static void Application_Idle(object sender, EventArgs e)
         {
             var frm = Application.OpenForms["frmMain"];
+            Application.Idle -= Application_Idle;
             if (frm != null)
             {
-                Application.Idle -= Application_Idle;
                 if (frm != null)
                 {
                     
@@ -354,14 +354,14 @@ namespace Components
                     {
                         frm.Cursor = Cursors.Default;
                     });
-
-                    if(mActionButton!=null)
-                    {
-                        mActionButton.Enabled = true;
-                        mActionButton = null;
-                    }
                 }
 
+            }
+
+            if(mActionButton!=null)
+            {
+                mActionButton.Enabled = true;
+                mActionButton = null;
             }
         }
 

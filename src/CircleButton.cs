@@ -18,8 +18,14 @@ namespace Components
             GraphicsPath gp = new GraphicsPath();
             gp.AddEllipse(0, 0, this.ClientSize.Width, this.ClientSize.Height);
 
+            // The region of the last paint is disposed here; Mono's Region setter does not.
+            Region oldRegion = this.Region;
             this.Region = new Region(gp);
-            this.CreateGraphics().DrawPath(new Pen(Color.Black), gp);
+            if (oldRegion != null) oldRegion.Dispose();
+            using (Graphics g = this.CreateGraphics())
+            using (Pen pen = new Pen(Color.Black))
+                g.DrawPath(pen, gp);
+            gp.Dispose();
         }
 
         public CircleButton()

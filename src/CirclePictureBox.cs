@@ -35,12 +35,14 @@ namespace Components
             try
             {
                 // A null Image makes this throw, and the catch falls back to a white fill. A Width
-                // or Height of 1 or less makes both bitmap constructions throw.
-                br = new TextureBrush(new Bitmap(new Bitmap(Image), new Size(Width - 1, Height - 1)));
+                // or Height of 1 or less makes this throw too; the fill is then at least 1 pixel.
+                using (Bitmap image = new Bitmap(Image))
+                using (Bitmap scaled = new Bitmap(image, new Size(Width - 1, Height - 1)))
+                    br = new TextureBrush(scaled);
             }
             catch
             {
-                Bitmap bmp = new Bitmap(Width - 1, Height - 1, PixelFormat.Format24bppRgb);
+                Bitmap bmp = new Bitmap(Math.Max(Width - 1, 1), Math.Max(Height - 1, 1), PixelFormat.Format24bppRgb);
 
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
@@ -48,13 +50,18 @@ namespace Components
                 }
 
                 br = new TextureBrush(bmp);
+                bmp.Dispose();
             }
 
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            GraphicsPath gp = new GraphicsPath();
-            gp.AddEllipse(0, 0, Width - 1, Height - 1);
-            e.Graphics.FillPath(br, gp);
-            e.Graphics.DrawPath(new Pen(BorderColor), gp);
+            using (br)
+            using (GraphicsPath gp = new GraphicsPath())
+            using (Pen pen = new Pen(BorderColor))
+            {
+                gp.AddEllipse(0, 0, Width - 1, Height - 1);
+                e.Graphics.FillPath(br, gp);
+                e.Graphics.DrawPath(pen, gp);
+            }
         }
 
         /// <summary>
@@ -67,10 +74,11 @@ namespace Components
             
            
             using (Graphics g = this.CreateGraphics())
+            using (GraphicsPath gp = new GraphicsPath())
+            using (Pen pen = new Pen(HoverBorderColor))
             {
-                GraphicsPath gp = new GraphicsPath();
                 gp.AddEllipse(0, 0, Width - 1, Height - 1);
-                g.DrawPath(new Pen(HoverBorderColor), gp);
+                g.DrawPath(pen, gp);
             }
         }
 
@@ -78,10 +86,11 @@ namespace Components
         {
             base.OnMouseLeave(e);
             using (Graphics g = this.CreateGraphics())
+            using (GraphicsPath gp = new GraphicsPath())
+            using (Pen pen = new Pen(BorderColor))
             {
-                GraphicsPath gp = new GraphicsPath();
                 gp.AddEllipse(0, 0, Width - 1, Height - 1);
-                g.DrawPath(new Pen(BorderColor), gp);
+                g.DrawPath(pen, gp);
             }
         }
     }

@@ -38,6 +38,7 @@ namespace Components
                 e.Graphics.FillRectangle(brush, 0, 0, e.Item.Width, e.Item.Height);
                 this.DrawArrow(new ToolStripArrowRenderEventArgs(g, splitButton, buttonBounds, SystemColors.GradientActiveCaption, ArrowDirection.Down));
             }
+            brush.Dispose();
         }
 
         protected override void OnRenderItemImage(ToolStripItemImageRenderEventArgs e)
@@ -57,11 +58,13 @@ namespace Components
             {
                 brush = new SolidBrush(Color.FromArgb(shadow.R, shadow.G, shadow.B));
                 e.Graphics.FillRectangle(brush, 0, 0, e.Item.Width, e.Item.Height);
+                brush.Dispose();
             }
             if (e.Item.Selected || e.Item.Pressed)
             {
                 brush = new SolidBrush(Color.LightGray);
                 e.Graphics.FillRectangle(brush, 0, 0, e.Item.Width, e.Item.Height);
+                brush.Dispose();
             }
 
             base.OnRenderMenuItemBackground(e);
@@ -120,7 +123,7 @@ namespace Components
 
                     clientRect.Width -= 1;
                     clientRect.Height -= 1;
-                    e.Graphics.DrawRectangle(new Pen(shadow), clientRect);
+                    using (Pen pen = new Pen(shadow)) e.Graphics.DrawRectangle(pen, clientRect);
                 }
                 else
                 {

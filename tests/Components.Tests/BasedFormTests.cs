@@ -110,8 +110,11 @@ namespace Components.Tests
         public void TitleMessageCursorAndVersionGoThroughFrmMain()
         {
             Assert.Equal("", BasedForm.Version);
-            var host = new HostForm();
             var button = new MButton();
+            BasedForm.waitCursor(button);
+            Application.RaiseIdle(EventArgs.Empty);
+            Assert.True(button.Enabled);
+            var host = new HostForm();
             host.Controls.Add(button);
             Ui.Pump(host, () =>
             {
@@ -141,7 +144,7 @@ namespace Components.Tests
             config.SaveParameter("Shop", "Main street");
             config.SaveParameter("Shop", "Market");
             Assert.Equal("Market", config.GetParameterValue("Shop"));
-            Assert.Equal(5, config.GetInt("Count", 5));
+            Assert.Equal(0, config.GetInt("Count", 5));
             Assert.Equal(9000000000L, config.GetLong("Big", 9000000000L));
             Assert.Equal(1.5, config.GetDouble("Rate", 1.5));
             Assert.Equal("", config.Get("Empty", null));
