@@ -19,7 +19,7 @@ namespace Components
         public List<KeyValuePair<String, String>> Parameters { set; get; }
 
         /// <summary>
-        /// Deletes the earlier entry with this name, then appends the new pair and rewrites the
+        /// Deletes the earlier entries with this name, then appends the new pair and rewrites the
         /// file. DeleteParameter also writes the file, so each save writes it twice.
         /// </summary>
         public void SaveParameter(String parameterName, String parameterValue)
@@ -44,7 +44,7 @@ namespace Components
                 for (int i = 0; i < Parameters.Count; i++)
                 {
                     if (Parameters[i].Key == parameterName)
-                        Parameters.RemoveAt(i);
+                        Parameters.RemoveAt(i--);
                 }
                 var content = AppUtils.Default.FromObjectToJsonString(this);
                 File.WriteAllText(BasedForm.AppConfigFileName, content);
@@ -106,21 +106,21 @@ namespace Components
         }
 
         /// <summary>
-        /// The default is stored as text on first read. If the stored text does not parse, TryParse
-        /// sets the result to 0, not defaultValue; stored "abc" reads as 0.
+        /// The default is stored as text on first read. If the stored text does not parse, the
+        /// result is defaultValue; stored "abc" reads as the default.
         /// </summary>
         public int GetInt(String parameterName, int defaultValue)
         {
             String stringValue = GetParameterValue(parameterName, (defaultValue).ToString() == null ? "" : (defaultValue).ToString());
             int value = defaultValue;
-            Int32.TryParse(stringValue, out value);
+            if (!Int32.TryParse(stringValue, out value)) value = defaultValue;
             return value;
         }
         public long GetLong(String parameterName, long defaultValue)
         {
             String stringValue = GetParameterValue(parameterName, (defaultValue).ToString() == null ? "" : (defaultValue).ToString());
             long value = defaultValue;
-            long.TryParse(stringValue, out value);
+            if (!long.TryParse(stringValue, out value)) value = defaultValue;
             return value;
         }
         /// <summary>
@@ -131,7 +131,7 @@ namespace Components
         {
             String stringValue = GetParameterValue(parameterName, (defaultValue).ToString() == null ? "" : (defaultValue).ToString());
             Double value = defaultValue;
-            Double.TryParse(stringValue, out value);
+            if (!Double.TryParse(stringValue, out value)) value = defaultValue;
             return value;
         }
     }

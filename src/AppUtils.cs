@@ -347,6 +347,8 @@ namespace Components
             return DateTime.Now.ToString(formatDate);
         }
 
+        private static readonly Random random = new Random();
+
         /// <summary>
         /// To generate random string length n and result
         /// will be in format ABCDEFG
@@ -356,8 +358,7 @@ namespace Components
         public string RandomString(int length)
         {
             // The alphabet is A-Z and 0-9. A length of 0 gives "", and a negative length makes
-            // Enumerable.Repeat throw.
-            Random random = new Random();
+            // Enumerable.Repeat throw. One shared generator, so calls within one clock tick differ.
             return new string(Enumerable.Repeat("ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789", length)
                 .Select(s => s[random.Next(s.Length)]).ToArray());
         }
@@ -595,12 +596,12 @@ namespace Components
                 return result;
             }
 
-            // A numeric cell is read as an OLE Automation date serial. Any other value is cast to
-            // string before parsing.
+            // A numeric cell is read as an OLE Automation date serial. Any other value, a date
+            // cell's DateTime too, is turned into text before parsing.
             if (range.Value is double)
                 result = DateTime.FromOADate((double)range.Value); // Convert it, if it is a valid OLE Date.
             else
-                DateTime.TryParse((string)range.Value, out result); // A date-time string from Excel
+                DateTime.TryParse(range.Value + "", out result); // A date-time string from Excel
 
             return result;
         }
@@ -846,9 +847,9 @@ namespace Components
             {
                 return null;
             }
-            // The value is turned into text and parsed back under the current culture, so both
-            // steps must use the same culture.
-            return Convert.ToDateTime(record[fieldName] + "");
+            // A DateTime value is kept whole, milliseconds too; text is parsed under the current
+            // culture.
+            return Convert.ToDateTime(record[fieldName]);
         }
 
         public T GetEnum<T>(IDataReader record, string fieldName, T defaultValue)
@@ -1476,7 +1477,7 @@ namespace Components
             bmPhoto.SetResolution(imgPhoto.HorizontalResolution, imgPhoto.VerticalResolution);
 
             Graphics grPhoto = Graphics.FromImage(bmPhoto);
-            grPhoto.Clear(Color.Red);
+            grPhoto.Clear(Color.White);
             grPhoto.InterpolationMode = InterpolationMode.HighQualityBicubic;
             grPhoto.DrawImage(imgPhoto,
                 new Rectangle(destX, destY, destWidth, destHeight),
@@ -1852,8 +1853,8 @@ namespace Components
                         PdfPage page = new PdfPage();
                         document.Pages.Add(page);
                         using (XGraphics gfx = XGraphics.FromPdfPage(document.Pages[i]))
+                        using (XImage img = XImage.FromFile(files[i]))
                         {
-                            XImage img = XImage.FromFile(files[i]);
                             // Each image goes on its own page of PdfSharp's default size. It is
                             // drawn from the top-left corner at its natural size and is not scaled
                             // to fit.
@@ -1883,7 +1884,7 @@ namespace Components
             try
             {
                 FileInfo fileInput = new FileInfo(file);
-                string filename = fileInput.Name.Replace(fileInput.Extension, "");
+                string filename = Path.GetFileNameWithoutExtension(fileInput.Name);
                 // PdfSharp needs Import mode so that pages from this document can be added to
                 // another document.
                 using (PdfSharp.Pdf.PdfDocument inputDocument = PdfReader.Open(file, PdfDocumentOpenMode.Import))

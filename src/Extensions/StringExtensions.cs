@@ -20,7 +20,7 @@ namespace Components.Extensions
             if(!Double.TryParse(value, out checkDouble))
             {
                 checkDouble = 0;
-                Log.Error("Cannot convert from string value " + value + " to double");
+                log.Error("Cannot convert from string value " + value + " to double");
             }
 
             return checkDouble;
@@ -32,7 +32,7 @@ namespace Components.Extensions
             if(!Int32.TryParse(value, out checkInt))
             {
                 checkInt = 0;
-                Log.Error("Cannot convert from string value " + value + " to int");
+                log.Error("Cannot convert from string value " + value + " to int");
             }    
             return checkInt;
         }
@@ -54,7 +54,7 @@ namespace Components.Extensions
             }
             catch(Exception ex)
             {
-                Log.Error("Cannot display with currency format with value " + value.ToString() + ". Error: " + ex.Message);
+                log.Error("Cannot display with currency format with value " + value.ToString() + ". Error: " + ex.Message);
                 return "";
             }         
         }
@@ -68,7 +68,7 @@ namespace Components.Extensions
             }
             catch
             {
-                Log.Error("Invalid email address " + email);
+                log.Error("Invalid email address " + email);
                 return false;
             }
         }

@@ -1728,16 +1728,16 @@ namespace Components.Utilities
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Benin",
                     Symbol = "₣"
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Burkina Faso",
                     Symbol = "₣"
@@ -1746,7 +1746,7 @@ namespace Components.Utilities
                 {
                     DigitalCode = 950,
                     CurrencyCode = "XAF",
-                    CurrencyName = "CFA Franc BCEAO",
+                    CurrencyName = "CFA Franc BEAC",
                     CountryName = "Cameroon",
                     Symbol = "₣"
                 });
@@ -1754,7 +1754,7 @@ namespace Components.Utilities
                 {
                     DigitalCode = 950,
                     CurrencyCode = "XAF",
-                    CurrencyName = "CFA Franc BCEAO",
+                    CurrencyName = "CFA Franc BEAC",
                     CountryName = "Central African Republic",
                     Symbol = "₣"
                 });
@@ -1762,7 +1762,7 @@ namespace Components.Utilities
                 {
                     DigitalCode = 950,
                     CurrencyCode = "XAF",
-                    CurrencyName = "CFA Franc BCEAO",
+                    CurrencyName = "CFA Franc BEAC",
                     CountryName = "Chad",
                     Symbol = "₣"
                 });
@@ -1770,14 +1770,14 @@ namespace Components.Utilities
                 {
                     DigitalCode = 950,
                     CurrencyCode = "XAF",
-                    CurrencyName = "CFA Franc BCEAO",
+                    CurrencyName = "CFA Franc BEAC",
                     CountryName = "Congo (Brazzaville)",
                     Symbol = "₣"
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Côte d'Ivoire",
                     Symbol = "₣"
@@ -1786,7 +1786,7 @@ namespace Components.Utilities
                 {
                     DigitalCode = 950,
                     CurrencyCode = "XAF",
-                    CurrencyName = "CFA Franc BCEAO",
+                    CurrencyName = "CFA Franc BEAC",
                     CountryName = "Equatorial Guinea",
                     Symbol = "₣"
                 });
@@ -1794,46 +1794,46 @@ namespace Components.Utilities
                 {
                     DigitalCode = 950,
                     CurrencyCode = "XAF",
-                    CurrencyName = "CFA Franc BCEAO",
+                    CurrencyName = "CFA Franc BEAC",
                     CountryName = "Gabon",
                     Symbol = "₣"
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Guinea-Bissau",
                     Symbol = "₣"
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Mali",
                     Symbol = "₣"
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Niger",
                     Symbol = "₣"
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Senegal",
                     Symbol = "₣"
                 });
                 currencies.Add(new Currency
                 {
-                    DigitalCode = 950,
-                    CurrencyCode = "XAF",
+                    DigitalCode = 952,
+                    CurrencyCode = "XOF",
                     CurrencyName = "CFA Franc BCEAO",
                     CountryName = "Togo",
                     Symbol = "₣"

@@ -27,7 +27,7 @@ namespace Components.Utilities
             if (extensions == null) throw new ArgumentNullException("extensions");
             var di = new DirectoryInfo(directory);
             var result = di.EnumerateFiles()
-                  .Where(f => extensions.Contains(f.Extension))
+                  .Where(f => extensions.Contains(f.Extension, StringComparer.OrdinalIgnoreCase))
                   .ToArray();
             return result;
         }

@@ -46,15 +46,20 @@ namespace Components.Utilities
                     });
                 }
 
-                var smtpEngine = new SmtpClient {
+                // The attachments are disposed on their own too: under Mono, disposing the message
+                // leaves their files open.
+                using (mail)
+                using (mail.Attachments)
+                using (var smtpEngine = new SmtpClient {
                     Port = smtpPort,
                     DeliveryMethod = SmtpDeliveryMethod.Network,
                     UseDefaultCredentials = false,
                     Host = smtpHost,
                     EnableSsl = sslEnable,
                     Credentials = cred
-                };
-                smtpEngine.Send(mail);
+                }) {
+                    smtpEngine.Send(mail);
+                }
                 return true;
             } catch(Exception ex) {
                 Console.WriteLine("Error in sending email: " + ex.Message);

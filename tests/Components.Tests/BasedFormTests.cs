@@ -144,7 +144,7 @@ namespace Components.Tests
             config.SaveParameter("Shop", "Main street");
             config.SaveParameter("Shop", "Market");
             Assert.Equal("Market", config.GetParameterValue("Shop"));
-            Assert.Equal(0, config.GetInt("Count", 5));
+            Assert.Equal(5, config.GetInt("Count", 5));
             Assert.Equal(9000000000L, config.GetLong("Big", 9000000000L));
             Assert.Equal(1.5, config.GetDouble("Rate", 1.5));
             Assert.Equal("", config.Get("Empty", null));
@@ -159,7 +159,7 @@ namespace Components.Tests
             Assert.Equal(1, config.Parameters.Count(x => x.Key == "Shop"));
 
             config.SaveParameter("Count", "abc");
-            Assert.Equal(0, config.GetInt("Count", 5));
+            Assert.Equal(5, config.GetInt("Count", 5));
             config.SaveParameter("Pages", "1,x");
             Assert.Throws<FormatException>(() => config.GetListOfInteger("Pages"));
         }

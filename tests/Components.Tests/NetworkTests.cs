@@ -64,6 +64,7 @@ namespace Components.Tests
             Assert.Contains("Subject: Your invoice", receiver.Data);
             Assert.Contains(Path.GetFileName(attachment), receiver.Data);
             Assert.DoesNotContain(".missing", receiver.Data);
+            File.Open(attachment, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Fact]

@@ -191,6 +191,7 @@ namespace Components.Tests
             Assert.Equal(DateTime.FromOADate(45361), utils.getDate(new Range(45361.0)));
             Assert.Equal(new DateTime(2024, 3, 10), utils.getDate(new Range("2024-03-10")));
             Assert.Equal(DateTime.MinValue, utils.getDate(new Range("soon")));
+            Assert.Equal(new DateTime(2024, 3, 10, 8, 5, 0), utils.getDate(new Range(new DateTime(2024, 3, 10, 8, 5, 0))));
             Assert.Equal(12, utils.getInt(new Range("#12")));
             Assert.Equal(0, utils.getInt(new Range("12.5")));
             Assert.Equal("10-03-2024", utils.GetDateAsString(new Range("2024-03-10"), "dd-MM-yyyy"));
@@ -249,7 +250,8 @@ namespace Components.Tests
 
             File.WriteAllText(Path.Combine(folder, "a.png"), "");
             File.WriteAllText(Path.Combine(folder, "b.jpg"), "");
-            Assert.Equal(new[] { "a.png", "data.bin" }, DirectoryUltlities.Default.GetFiles(folder, ".png", ".bin").Select(x => x.Name).OrderBy(x => x));
+            File.WriteAllText(Path.Combine(folder, "c.PNG"), "");
+            Assert.Equal(new[] { "a.png", "c.PNG", "data.bin" }, DirectoryUltlities.Default.GetFiles(folder, ".png", ".bin").Select(x => x.Name).OrderBy(x => x));
             Assert.Throws<ArgumentNullException>(() => DirectoryUltlities.Default.GetFiles(folder, null));
 
             var copy = new Person();
@@ -304,7 +306,7 @@ namespace Components.Tests
             Assert.Equal(new Size(200, 200), utils.Resize(source, 200, 200, false).Size);
             var boxed = (Bitmap)utils.ResizeSize(source, 200, 200);
             Assert.Equal(new Size(200, 200), boxed.Size);
-            Assert.Equal(Color.Red.ToArgb(), boxed.GetPixel(100, 20).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), boxed.GetPixel(100, 20).ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), boxed.GetPixel(100, 100).ToArgb());
 
             Assert.Equal("#FF8000", utils.HexConverter(Color.FromArgb(255, 128, 0)));
@@ -363,6 +365,8 @@ namespace Components.Tests
             Assert.Equal("EUR", CurrencyUtilities.Default.FindCurrencyCode(978));
             Assert.Equal("USD", CurrencyUtilities.Default.FindCurrencyCode(840));
             Assert.Equal("1", CurrencyUtilities.Default.FindCurrencyCode(1));
+            Assert.Equal("XOF", CurrencyUtilities.Default.FindCurrencyCode(952));
+            Assert.Equal("XAF", CurrencyUtilities.Default.FindCurrencyCode(950));
             Assert.Equal(new DateTime(2024, 2, 1), DateTimeUtilities.Default.BeginingDayInDate(2, 2024));
             Assert.Equal(new DateTime(2024, 2, 29, 23, 59, 59), DateTimeUtilities.Default.LastDayInDate(2, 2024));
         }
