@@ -102,31 +102,31 @@ namespace Components
 
                     if(mControlOnForm!=null && mControlOnForm.Count>0)
                     {
-                        var g = mControlOnForm.Where(con => con.ControlName == o.Name).FirstOrDefault();
-                        if (g != null)
+                        var translation = mControlOnForm.Where(con => con.ControlName == o.Name).FirstOrDefault();
+                        if (translation != null)
                         {
                             // An exact type match is used, so subclasses of these controls are not
                             // translated.
                             if (o.GetType() == typeof(MLabel))
-                                o.Text = g.DisplayText;
+                                o.Text = translation.DisplayText;
 
                             if (o.GetType() == typeof(MTextBox))
-                                ((MTextBox)o).WaterMarkText = g.DisplayText;
+                                ((MTextBox)o).WaterMarkText = translation.DisplayText;
 
                             if (o.GetType() == typeof(MButton))
-                                ((MButton)o).Text = g.DisplayText;
+                                o.Text = translation.DisplayText;
 
                             if (o.GetType() == typeof(MRadioButton))
-                                ((MRadioButton)o).Text = g.DisplayText;
+                                o.Text = translation.DisplayText;
                         }
                         else if (o.GetType() == typeof(MDataGridView))
                         {
                             foreach(DataGridViewColumn column in ((MDataGridView)o).Columns)
                             {
-                                var c = mControlOnForm.Where(col => col.ControlName == column.Name).FirstOrDefault();
-                                if (c != null)
+                                var columnTranslation = mControlOnForm.Where(col => col.ControlName == column.Name).FirstOrDefault();
+                                if (columnTranslation != null)
                                 {
-                                    column.HeaderText = c.DisplayText;
+                                    column.HeaderText = columnTranslation.DisplayText;
                                 }
                             }
                             
@@ -138,11 +138,11 @@ namespace Components
         }
 
         /// <summary>
-        /// 27 is Escape; it reaches the form only because KeyPreview is on.
+        /// Escape reaches the form only because KeyPreview is on.
         /// </summary>
         private void BasedForm_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 this.Close();
             }
@@ -221,7 +221,7 @@ namespace Components
                     var parameters = new object[] { title };
                     mi.Invoke(Activator.CreateInstance(mainForm.GetType()), parameters);
                 }
-                catch (System.Reflection.TargetException ex)
+                catch (TargetException)
                 {
                     AppUtils.Default.AlertMessage(AppConfig.Title, "Make sure method is public static", false);
                 }
@@ -247,7 +247,7 @@ namespace Components
                     var parameters = new object[] { mesasge, isSuccess };
                     mi.Invoke(Activator.CreateInstance(mainForm.GetType()), parameters);
                 }
-                catch (System.Reflection.TargetException ex)
+                catch (TargetException)
                 {
                     AppUtils.Default.AlertMessage(AppConfig.Title, "Make sure method is public static", false);
                 }
@@ -268,26 +268,22 @@ namespace Components
             {
                 Application.Idle -= Application_Idle;
                 Application.Idle += Application_Idle;
-                if (frm != null)
+                if(waitCursor)
                 {
-                    if(waitCursor)
-                    {
-                        
-                        frm.UseWaitCursor = true;
-                        ((Control)frm).PerformSafely(() =>
-                        {
-                            frm.Cursor = Cursors.WaitCursor;
-                        });
-                    }
-                    else
-                    {
-                        frm.UseWaitCursor = false;
-                        ((Control)frm).PerformSafely(() =>
-                        {
-                            frm.Cursor = Cursors.Default;
-                        });
-                    }
                     
+                    frm.UseWaitCursor = true;
+                    frm.PerformSafely(() =>
+                    {
+                        frm.Cursor = Cursors.WaitCursor;
+                    });
+                }
+                else
+                {
+                    frm.UseWaitCursor = false;
+                    frm.PerformSafely(() =>
+                    {
+                        frm.Cursor = Cursors.Default;
+                    });
                 }
 
             }
@@ -313,26 +309,22 @@ namespace Components
             Application.Idle += Application_Idle;
             if (frm != null)
             {
-                if (frm != null)
+                if (waitCursor)
                 {
-                    if (waitCursor)
-                    {
 
-                        frm.UseWaitCursor = true;
-                        ((Control)frm).PerformSafely(() =>
-                        {
-                            frm.Cursor = Cursors.WaitCursor;
-                        });
-                    }
-                    else
+                    frm.UseWaitCursor = true;
+                    frm.PerformSafely(() =>
                     {
-                        frm.UseWaitCursor = false;
-                        ((Control)frm).PerformSafely(() =>
-                        {
-                            frm.Cursor = Cursors.Default;
-                        });
-                    }
-
+                        frm.Cursor = Cursors.WaitCursor;
+                    });
+                }
+                else
+                {
+                    frm.UseWaitCursor = false;
+                    frm.PerformSafely(() =>
+                    {
+                        frm.Cursor = Cursors.Default;
+                    });
                 }
 
             }
@@ -346,15 +338,12 @@ namespace Components
             Application.Idle -= Application_Idle;
             if (frm != null)
             {
-                if (frm != null)
+                
+                frm.UseWaitCursor = false;
+                frm.PerformSafely(() =>
                 {
-                    
-                    frm.UseWaitCursor = false;
-                    ((Control)frm).PerformSafely(() =>
-                    {
-                        frm.Cursor = Cursors.Default;
-                    });
-                }
+                    frm.Cursor = Cursors.Default;
+                });
 
             }
 
