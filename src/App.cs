@@ -14,7 +14,7 @@ namespace Components
         private const int WM_PAINT = 0x000F;
         private const int WM_SETCURSOR = 0x20;
         bool DroppedDown;
-        int InvalidateSince = 0;
+        int InvalidateCount = 0;
 
         #endregion
 
@@ -65,10 +65,10 @@ namespace Components
                     base.WndProc(ref m);
                     // While the calendar is dropped down, repaint at most three times per
                     // drop-down, so that cursor moves do not keep invalidating the control.
-                    if (DroppedDown == true && (InvalidateSince < 3 ))
+                    if (DroppedDown == true && (InvalidateCount < 3 ))
                     {                        
                         this.Invalidate();
-                        InvalidateSince += 1;
+                        InvalidateCount += 1;
                         break;
                     }
 
@@ -105,7 +105,7 @@ namespace Components
         {
             // The repaint count is reset on every opening so each drop-down gets its own three
             // repaints.
-            InvalidateSince = 0;
+            InvalidateCount = 0;
             DroppedDown = true;
             base.OnDropDown(eventargs);
         }
@@ -353,10 +353,7 @@ namespace Components
             pt = this.PointToClient(pt);
             int index = IndexFromPoint(pt.Y, lbhWnd, ref offset);
             if (index == -1) return;
-            string itemString = this.GetItemText(Items[index]).ToString();
-            int textWidth;
-            using (System.Drawing.Graphics g = this.CreateGraphics())
-                textWidth = Convert.ToInt32(g.MeasureString(itemString, this.Font).Width);
+            string itemString = this.GetItemText(Items[index]);
 
             if (ShowAutoToolTipOnItem)
                 this.toolTip.Show(itemString, this, pt);
@@ -419,7 +416,7 @@ namespace Components
             this.DisplayMember = displayMember;
             // Values come out in Enum.GetValues order, sorted by underlying value rather than by
             // declaration order.
-            List<T> data = new List<T>(((IEnumerable<T>)Enum.GetValues(typeof(T))).Cast<T>());
+            List<T> data = new List<T>(Enum.GetValues(typeof(T)).Cast<T>());
             switch (removePosition)
             {
                 case RemovePosition.First:
@@ -441,8 +438,8 @@ namespace Components
         {
             this.ValueMember = valueMember;
             this.DisplayMember = displayMember;
-            List<T> data = new List<T>(((IEnumerable<T>)Enum.GetValues(typeof(T))).Cast<T>());
-            List<T> afetrRemoveData = new List<T>();
+            List<T> data = new List<T>(Enum.GetValues(typeof(T)).Cast<T>());
+            List<T> afterRemoveData = new List<T>();
             // Only the listed positions are shown, in the order given and with repeats kept. E.g.
             // "2,0" shows the third value, then the first. Empty entries such as a trailing comma
             // are skipped.
@@ -456,10 +453,10 @@ namespace Components
                         // A position that is not a number, or is out of range, throws here and
                         // nothing is bound.
                         int ordinal = int.Parse(ordinalArray[i]);
-                        afetrRemoveData.Add(data[ordinal]);
+                        afterRemoveData.Add(data[ordinal]);
                     }
                 }
-                DataSource = afetrRemoveData;
+                DataSource = afterRemoveData;
                 return;
             }
             DataSource = data;
