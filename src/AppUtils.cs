@@ -112,7 +112,6 @@ namespace Components
         {
             try
             {
-                Tuple<byte[], string> result = new Tuple<byte[], string>(new byte[] { }, "");
                 byte[] bytes = null;
                 string extension = "";
                 long fileSize = 0;
@@ -128,8 +127,7 @@ namespace Components
                 FileInfo fileInfo = new FileInfo(filename);
                 // The extension keeps its leading dot, for example ".pdf".
                 extension = fileInfo.Extension;
-                result = new Tuple<byte[], string>(bytes, extension);
-                return result;
+                return new Tuple<byte[], string>(bytes, extension);
 
             }
             catch (Exception e)
@@ -436,32 +434,32 @@ namespace Components
                         {
                             // The cast has no type check. Every top-level item of that menu must
                             // be an MToolStriptMenuItem, or InvalidCastException is thrown.
-                            MToolStriptMenuItem item1 = (MToolStriptMenuItem)toolStripItem;
+                            MToolStriptMenuItem menuItem = (MToolStriptMenuItem)toolStripItem;
 
-                            if (item1 != null && item1.PermissionCode.NonNullOrEmpty())
+                            if (menuItem != null && menuItem.PermissionCode.NonNullOrEmpty())
                             {
                                 // The "&" mnemonic marker is removed from the label, so "&File" is
                                 // stored as "File".
-                                item = new Tuple<string, string>(item1.PermissionCode, item1.Text.Replace("&", ""));
+                                item = new Tuple<string, string>(menuItem.PermissionCode, menuItem.Text.Replace("&", ""));
 
                                 result.Add(item);
 
                                 // Drop-down items are read only when their parent has a permission
                                 // code. Deeper levels are never visited.
-                                if (item1.DropDownItems.Count > 0)
+                                if (menuItem.DropDownItems.Count > 0)
                                 {
-                                    foreach (ToolStripItem item2 in item1.DropDownItems)
+                                    foreach (ToolStripItem dropDownItem in menuItem.DropDownItems)
                                     {
                                         // This is an exact type match, so classes derived from
                                         // MToolStriptMenuItem are skipped. The MButton and
                                         // MRadioButton checks below work the same way.
-                                        if (item2.GetType() == typeof(MToolStriptMenuItem))
+                                        if (dropDownItem.GetType() == typeof(MToolStriptMenuItem))
                                         {
-                                            MToolStriptMenuItem item3 = (MToolStriptMenuItem)item2;
+                                            MToolStriptMenuItem dropDownMenuItem = (MToolStriptMenuItem)dropDownItem;
 
-                                            if (item3 != null && item3.PermissionCode.NonNullOrEmpty())
+                                            if (dropDownMenuItem != null && dropDownMenuItem.PermissionCode.NonNullOrEmpty())
                                             {
-                                                item = new Tuple<string, string>(item3.PermissionCode, item3.Text.Replace("&", ""));
+                                                item = new Tuple<string, string>(dropDownMenuItem.PermissionCode, dropDownMenuItem.Text.Replace("&", ""));
 
                                                 result.Add(item);
                                             }
@@ -1170,7 +1168,7 @@ namespace Components
             catch (Exception e)
             {
                 Log.Error("Cannot get date as string with value " + range.Value + ". Error: " + e.Message);
-                return "" + (range.Value + "");
+                return range.Value + "";
             }
         }
 
@@ -1257,8 +1255,8 @@ namespace Components
         public List<string> getColumnName<T>(T t)
         {
             List<string> columnList = new List<string>();
-            var entities = t.GetType().GetProperties();
-            foreach (var item in entities)
+            var properties = t.GetType().GetProperties();
+            foreach (var item in properties)
             {
                 HiddenAttribute hidden = (HiddenAttribute)item.GetCustomAttribute(typeof(HiddenAttribute), true);
                 if (hidden == null)
@@ -1410,8 +1408,8 @@ namespace Components
                 // undisposed.
                 int originalWidth = image.Width;
                 int originalHeight = image.Height;
-                float percentWidth = (float)width / (float)originalWidth;
-                float percentHeight = (float)height / (float)originalHeight;
+                float percentWidth = (float)width / originalWidth;
+                float percentHeight = (float)height / originalHeight;
                 float percent = percentHeight < percentWidth ? percentHeight : percentWidth;
                 newWidth = (int)(originalWidth * percent);
                 newHeight = (int)(originalHeight * percent);
@@ -1457,8 +1455,8 @@ namespace Components
             // and the uncovered area keeps the Clear colour. For example, 1000x500 into 200x200
             // gives factors 0.2 and 0.4. Scale 0.2 draws 200x100 at y = 50. The output is always
             // exactly Width x Height.
-            nPercentW = ((float)Width / (float)sourceWidth);
-            nPercentH = ((float)Height / (float)sourceHeight);
+            nPercentW = ((float)Width / sourceWidth);
+            nPercentH = ((float)Height / sourceHeight);
             if (nPercentH < nPercentW)
             {
                 nPercent = nPercentH;
@@ -1926,8 +1924,7 @@ namespace Components
             // CurrentUser scope means only the same Windows user can decrypt the result. No extra
             // entropy is passed, so decryption must also pass null.
             byte[] encryptedData = ProtectedData.Protect(data, null, DataProtectionScope.CurrentUser);
-            string encryptedString = Convert.ToBase64String(encryptedData);
-            return encryptedString;
+            return Convert.ToBase64String(encryptedData);
         }
 
         /// <summary>
@@ -1944,8 +1941,7 @@ namespace Components
             // throws CryptographicException. Neither is caught here.
             byte[] encryptedData = Convert.FromBase64String(encryptedString);
             byte[] decryptedData = ProtectedData.Unprotect(encryptedData, null, DataProtectionScope.CurrentUser);
-            string stringtToDecrypt = Encoding.UTF8.GetString(decryptedData);
-            return stringtToDecrypt;
+            return Encoding.UTF8.GetString(decryptedData);
         }
 
         /// <summary>
@@ -1988,7 +1984,7 @@ namespace Components
         public string FormatSize(long bytes)
         {
             int counter = 0;
-            decimal number = (decimal)bytes;
+            decimal number = bytes;
             // Math.Round rounds halves to even, so a quotient of exactly 0.5 does not move up a
             // unit. For example, 512 bytes gives 0.5, which rounds to 0, so the result is
             // "512.00Bytes". 600 bytes gives about 0.59, which rounds to 1, so the result is
@@ -2011,7 +2007,7 @@ namespace Components
             {
                 // Only a top-level JSON object passes. An array such as "[1,2]", a bare value or
                 // null gives false.
-                var datacontract = JObject.Parse(jsonStringValue);
+                JObject.Parse(jsonStringValue);
                 return true;
             }
             catch (Exception)
@@ -2050,7 +2046,7 @@ namespace Components
         {
             try
             {
-                var doc = XDocument.Parse(xml);
+                XDocument.Parse(xml);
                 return true;
             }
             catch (Exception)
