@@ -111,14 +111,14 @@ namespace Components
         /// </summary>
         public int GetInt(String parameterName, int defaultValue)
         {
-            String stringValue = GetParameterValue(parameterName, (defaultValue).ToString() == null ? "" : (defaultValue).ToString());
+            String stringValue = GetParameterValue(parameterName, defaultValue.ToString());
             int value = defaultValue;
             if (!Int32.TryParse(stringValue, out value)) value = defaultValue;
             return value;
         }
         public long GetLong(String parameterName, long defaultValue)
         {
-            String stringValue = GetParameterValue(parameterName, (defaultValue).ToString() == null ? "" : (defaultValue).ToString());
+            String stringValue = GetParameterValue(parameterName, defaultValue.ToString());
             long value = defaultValue;
             if (!long.TryParse(stringValue, out value)) value = defaultValue;
             return value;
@@ -129,7 +129,7 @@ namespace Components
         /// </summary>
         public Double GetDouble(String parameterName, double defaultValue)
         {
-            String stringValue = GetParameterValue(parameterName, (defaultValue).ToString() == null ? "" : (defaultValue).ToString());
+            String stringValue = GetParameterValue(parameterName, defaultValue.ToString());
             Double value = defaultValue;
             if (!Double.TryParse(stringValue, out value)) value = defaultValue;
             return value;
