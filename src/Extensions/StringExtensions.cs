@@ -49,8 +49,8 @@ namespace Components.Extensions
             {
                 // Fixed to en-US so output is dollars whatever the machine culture, e.g. 1234.5
                 // gives "$1,234.50".
-                CultureInfo value_ = new CultureInfo("en-US");
-                return value.ToString("c", value_);
+                CultureInfo culture = new CultureInfo("en-US");
+                return value.ToString("c", culture);
             }
             catch(Exception ex)
             {
@@ -82,29 +82,29 @@ namespace Components.Extensions
                 return rawString;
             }
 
-            string resutl = rawString;
+            string result = rawString;
 
             int breakCounter = 0;
             // Each pass drops one more segment before the last, e.g. "C:\a\b\c\f.txt" becomes
             // "C:\a\b\...\f.txt".
             while(breakCounter++ < 100)
             {
-                var tmpArr = rawString.Split(delimiter).ToList();
-                if (tmpArr.Count - 1 - breakCounter < 0)
-                    return tmpArr.Last();
+                var segments = rawString.Split(delimiter).ToList();
+                if (segments.Count - 1 - breakCounter < 0)
+                    return segments.Last();
 
-                tmpArr.RemoveRange(tmpArr.Count - 1 - breakCounter, breakCounter);
+                segments.RemoveRange(segments.Count - 1 - breakCounter, breakCounter);
 
                 // When only the last segment remains, it is returned without "...", even if still
                 // too long.
-                if (tmpArr.Count == 1)
-                    return tmpArr.Last();
+                if (segments.Count == 1)
+                    return segments.Last();
 
-                tmpArr.Insert(tmpArr.Count - 1, "...");
-                resutl = String.Join(delimiter.ToString(), tmpArr);
+                segments.Insert(segments.Count - 1, "...");
+                result = String.Join(delimiter.ToString(), segments);
 
-                if (resutl.Length < maxLength)
-                    return resutl;
+                if (result.Length < maxLength)
+                    return result;
             }
 
             return rawString.Split(delimiter).ToList().Last();
