@@ -18,16 +18,14 @@ namespace Components.Utilities
         /// Get the first date in of <param name="month"/> and <param name="year"/>
         /// </summary>
         public DateTime BeginingDayInDate(int month, int year) {
-            var now = new DateTime(year, month, 1);
-            return now;
+            return new DateTime(year, month, 1);
         }
 
         /// <summary>
         /// Get the last date in of <param name="month"/> and <param name="year"/>
         /// </summary>
         public DateTime LastDayInDate(int month, int year) {
-            var now = new DateTime(year, month, DateTime.DaysInMonth(year, month), 23, 59, 59);
-            return now;
+            return new DateTime(year, month, DateTime.DaysInMonth(year, month), 23, 59, 59);
         }
     }
 }

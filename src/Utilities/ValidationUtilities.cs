@@ -23,15 +23,15 @@ namespace Components.Utilities
         public void ClearControls(Control formControl) {
             foreach (var control in getAllControl(formControl).ToList()) {
                 if(control.GetType() == typeof(MTextBox)) {
-                    (control as MTextBox).Text = "";
+                    control.Text = "";
                 }
                 else if (control.GetType() == typeof(DateTimePicker)) {
                     (control as DateTimePicker).Value = DateTime.Today;
                 }
                 else if (control.GetType() == typeof(MComboBox)) {
-                    var objMcombbox = control as MComboBox;
-                    if (objMcombbox.Items.Count > 0) {
-                        objMcombbox.SelectedIndex = 0;
+                    var comboBox = control as MComboBox;
+                    if (comboBox.Items.Count > 0) {
+                        comboBox.SelectedIndex = 0;
                     }
                 }
                 else if (control.GetType() == typeof(CheckBox)) {
@@ -43,7 +43,7 @@ namespace Components.Utilities
             }
         }
         public bool DoValidation(Control formControl) {
-            var allControl = getAllControl(formControl, typeof(MTextBox)).ToList().
+            var allControl = getAllControl(formControl, typeof(MTextBox)).
                 Where(x => x.Visible == true).ToList();
             MTextBox ctrlTmp = null;
             string messageValidation = "";
